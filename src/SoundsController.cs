@@ -7,9 +7,6 @@ public class SoundsController : MonoBehaviour {
     public AudioSource[] ad1;
     void Awake()
     {
-        // Called before ad1 is filled, so this first call only plays whatever the inspector
-        // assigned.
-        PlaySound();
         ad1 = gameObject.GetComponents<AudioSource>();
         for (int i = 0; i < ad1.Length; i++)
         {
@@ -22,6 +19,7 @@ public class SoundsController : MonoBehaviour {
                 ad1[i].mute = true;
             }
         }
+        PlaySound();
     }
 
 	void Start()
