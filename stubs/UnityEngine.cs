@@ -122,6 +122,10 @@ namespace UnityEngine
     public class AudioSource : Component
     {
         public bool mute;
+        /// <summary>
+        /// Played by the host when its scene loads.
+        /// </summary>
+        public bool playOnAwake;
 
         public void Play()
         {
@@ -212,6 +216,7 @@ namespace UnityEngine
 
         public static void Quit()
         {
+            Debug.Log("quit");
             quitting = true;
         }
 
