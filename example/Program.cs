@@ -38,7 +38,7 @@ public static class Program
                 Frame(0);
                 break;
             case "wait" when words.Length > 1 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds):
-                for (int i = 0; i < Math.Round(seconds * 10) && !Application.quitting; i++)
+                for (int i = 0; i < Math.Round(seconds * 10); i++)
                 {
                     Frame(0.1f);
                 }
