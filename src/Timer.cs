@@ -8,7 +8,7 @@ using UnityEngine.UI;
 public class Timer : MonoBehaviour
 {
 
-    float elapsed,t;
+    float elapsed,startTime;
     public float gameTime;
     public float RemainingTime;
     public Text mins;
@@ -19,13 +19,13 @@ public class Timer : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        t = Time.time;
+        startTime = Time.time;
     }
 
     void LateUpdate()
     {
         // Time.time is scaled, so the countdown stops while timeScale is 0.
-        elapsed = Time.time - t;
+        elapsed = Time.time - startTime;
         RemainingTime = gameTime - elapsed;
         if (RemainingTime < 10)
         {
